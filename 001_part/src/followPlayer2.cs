@@ -1,0 +1,137 @@
+using UnityEngine;
+using System.Collections;
+
+public class followPlayer2 : MonoBehaviour {
+
+	private Transform target; //타겟의 트랜스폼 저장 변수 
+	private Transform myTransform; //내 트랜스폼 저장 변수 
+	public float moveSpeed = 0.5f; 
+	private float rotationSpeed = 0.5f;
+	public float range = 25f;//적의 이동거리 1
+	public float range2 = 25f;//적의 이동거리 2
+	public float stop = 3f;
+	public Animation EnemyAnimation;//적 캐릭터 에니메이션 불러오기
+	public bool isattack;
+	public bool iswalk;
+	public bool isdie;
+	public bool isStandup;
+	public GameObject player;
+	public GameObject nails;
+	private bool nailCheck;
+
+	void Awake()
+	{
+		myTransform = transform;
+	}
+	void Start()
+	{
+		isStandup = true;
+		target = GameObject.FindWithTag("Player").transform; //"Player" 테그를 가진 적재를 찾기 
+		
+		player = GameObject.Find("bloodEffect");
+		nailCheck = true;
+	}
+
+void Update()
+{
+// A coroutine starts every frame; while isStandup holds, each waits 1.5 s, so walking begins about
+// 1.5 s after Start.
+StartCoroutine(walkAnim());
+if(iswalk)//walkanim
+{
+playerFollow();
+EnemyAnimation.animation.Play("shamble");
+}
+
+if(isdie)//dieanim
+{
+EnemyAnimation.animation.Play("fallToFace");
+}
+
+if(isattack)//attackanim
+{
+attack();
+}
+}
+	
+	void playerFollow()//플레이어 쫒아오기
+	{
+		float dis = Vector3.Distance(myTransform.position, target.position);//시작위치와 마지막 위치 거리 계산
+
+		// Between range and range2 the zombie only turns; beyond range2 nothing runs. With both at
+		// 25 this branch covers just dis == 25.
+		if(dis <= range2 && dis >=range)//나의 로테이션값만 수정한다는  LookAt함수
+		{
+			transform.LookAt(target.position);//시작위치에서 마지막 위치까지 추적 타겟을 다라가기
+		}
+		else if(dis <= range && dis > stop)
+		{
+			iswalk = true; 
+			isdie = false;
+			isattack = false;
+		transform.LookAt(target.position);//"Player" 테그의 포지션을 찾기 질의 응답 
+
+		// moveSpeed 0.5 gives 0.5 units per second along the facing direction.
+		myTransform.position += myTransform.forward * moveSpeed * Time.deltaTime;//나의 포지션 값에 나의 앞뒤 방향값 * 이동속도 * 1프레임당 시간
+		
+		}	
+		else if(dis <= stop)
+		{
+		// stop is 3 here, so this zombie closes in one unit nearer than the others before
+		// attacking; playerFollow stops running after this.
+		iswalk = false;
+		isdie = false;
+		isattack = true;
+		}
+	}
+	
+	void attack()
+	{
+		RaycastHit playerDetected;//플레이어가 감지되면
+
+		 // Needs a Player-tagged collider straight ahead; nailCheck allows one 5-point hit per 2
+		 // s.
+		 if((Physics.Raycast(transform.position, transform.forward, out playerDetected))
+		    && (playerDetected.collider.gameObject.tag == "Player")
+		    && (nailCheck))
+		{
+			playerDetected.collider.gameObject.GetComponent<playerHealth>().health-= 5;			
+			
+			// The nails prefab appears at the bloodEffect object; waitForDestroy removes a
+			// bloodEffect-tagged object 0.2 s later.
+			Instantiate(nails, player.transform.position, player.transform.rotation);
+			nailCheck = false;
+			
+			animation.wrapMode = WrapMode.Loop;
+			animation["attack1"].speed = 0.4f;
+			EnemyAnimation.animation.Play("attack1");
+
+			StartCoroutine(waitForAttack());
+			StartCoroutine(waitForDestroy());
+		}
+	}
+	
+	IEnumerator walkAnim()
+	{
+		if(isStandup)//standup anim
+		{
+			EnemyAnimation.animation.Play("standUp");
+			yield return new WaitForSeconds(1.5f);
+			
+			isStandup = false;
+			iswalk = true;
+		}
+	}
+	
+	IEnumerator waitForAttack()
+	{
+		yield return new WaitForSeconds(2);
+			nailCheck = true;
+	}
+	
+	IEnumerator waitForDestroy()
+	{
+		yield return new WaitForSeconds(0.2f);
+		Destroy(GameObject.FindGameObjectWithTag("bloodEffect"));
+	}
+}
