@@ -19,7 +19,7 @@ public class headshot : Enemy {
             {
 
 
-                enemyHealthMale ehp= gameObject.transform.parent.gameObject.GetComponent<enemyHealthMale>();
+                Enemy ehp= gameObject.transform.parent.gameObject.GetComponent<Enemy>();
                 // Compares the value before the decrement, so a hit at health 0 kills and leaves
                 // it at -1.
                 if (ehp.currentHealth-- <= 0)
@@ -58,7 +58,7 @@ public class headshot : Enemy {
         zombieAnim.animation.Play("hit2");
         yield return new WaitForSeconds(2);
         // A second point comes off two seconds after a non-fatal hit.
-        gameObject.transform.parent.gameObject.GetComponent<enemyHealthMale>().currentHealth--;
+        gameObject.transform.parent.gameObject.GetComponent<Enemy>().currentHealth--;
         blood.SetActive(false);
     }
 }

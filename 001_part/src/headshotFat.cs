@@ -18,7 +18,7 @@ public class headshotFat : Enemy {
             {
 
 
-                enemyHealth2 ehp = gameObject.transform.parent.gameObject.GetComponent<enemyHealth2>();
+                Enemy ehp = gameObject.transform.parent.gameObject.GetComponent<Enemy>();
                 // Post-decrement tests the old value: health 2 survives and drops to 1, while
                 // health 0 dies.
                 if (ehp.currentHealth-- <= 0)
@@ -58,7 +58,7 @@ public class headshotFat : Enemy {
         Debug.Log("Head Shot activated");
         yield return new WaitForSeconds(2);
         // Takes one more point two seconds after a surviving hit.
-        gameObject.transform.parent.gameObject.GetComponent<enemyHealth2>().currentHealth--;
+        gameObject.transform.parent.gameObject.GetComponent<Enemy>().currentHealth--;
         blood.SetActive(false);
     }
 }

@@ -18,7 +18,7 @@ public class headshotFemale : Enemy {
             {
 
 
-                enemyHealth ehp= gameObject.transform.parent.gameObject.GetComponent<enemyHealth>();
+                Enemy ehp= gameObject.transform.parent.gameObject.GetComponent<Enemy>();
                 // The test uses the pre-decrement value, so the zombie dies on the hit that finds
                 // health at 0.
                 if (ehp.currentHealth-- <= 0)
@@ -58,7 +58,7 @@ public class headshotFemale : Enemy {
         Debug.Log("Head Shot activated");
         yield return new WaitForSeconds(2);
         // Delayed second point of damage, applied after the hit animation.
-        gameObject.transform.parent.gameObject.GetComponent<enemyHealth>().currentHealth--;
+        gameObject.transform.parent.gameObject.GetComponent<Enemy>().currentHealth--;
         blood.SetActive(false);
     }
 }

@@ -24,7 +24,7 @@ public class pause : MonoBehaviour {
         if (Time.timeScale == 1)
         {
             Time.timeScale = 0;
-            mouseLook.GetComponent<MobileMouseLook>().enabled = false;
+            mouseLook.GetComponent<MouseLock>().enabled = false;
             nozelLeft.GetComponent<fireEvent>().enabled = false;
             nozelRight.GetComponent<fireEventtwo>().enabled = false;
             pausePanel.IsVisible = true;

@@ -14,7 +14,7 @@ public class pauseRestartlevel2 : MonoBehaviour {
         // Time.timeScale survives a scene load, so it must be reset to 1 or the reloaded level
         // starts frozen.
         Time.timeScale = 1;
-        mouseLook.GetComponent<MobileMouseLook>().enabled = true;
+        mouseLook.GetComponent<MouseLock>().enabled = true;
         nozelLeft.GetComponent<fireEvent>().enabled = true;
         nozelRight.GetComponent<fireEventtwo>().enabled = true;
         Application.LoadLevel("level 2");

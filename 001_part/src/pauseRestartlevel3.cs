@@ -14,7 +14,7 @@ public class pauseRestartlevel3 : MonoBehaviour {
         // timeScale persists across LoadLevel; leaving it at 0 would start the restarted level
         // paused.
         Time.timeScale = 1;
-        mouseLook.GetComponent<MobileMouseLook>().enabled = true;
+        mouseLook.GetComponent<MouseLock>().enabled = true;
         nozelLeft.GetComponent<fireEvent>().enabled = true;
         nozelRight.GetComponent<fireEventtwo>().enabled = true;
         Application.LoadLevel("level 3");

@@ -233,6 +233,7 @@ public class GameManager : MonoBehaviour
 		
 		levelcom = false;
 		dead = true;
+		bestScore = PlayerPrefs.GetInt("bestScore");
 	
 		
 		levelsecondcomplete = false;
@@ -325,6 +326,9 @@ public class GameManager : MonoBehaviour
 	}
 	
 	public virtual void  Enemysound (){	
+		string[] voices = {"PlayFirstVoiceSound", "PlaySeconVoiceSound", "PlayThirdVoiceSound", "PlayForthVoiceSound", "PlayFithVoiceSound", "PlaySixthVoiceSound"};
+		for(int i = 0; i < voices.Length; i++)
+			Invoke(voices[i], i * 5);
 	}
 	public virtual void  PlayFirstVoiceSound (){	
 		audio.PlayOneShot(circleBackSound);				
@@ -1256,7 +1260,11 @@ if(helidestoryscript.isterrainhit){
 		GUI.DrawTexture(new Rect(SW*0.13f,SH*0.014f,((SH*0.332f/1.23f)*2),SH*0.1f),clockBG);
 	    GUI.DrawTexture(new Rect(SW*0.175f,SH*0.04f,cFGWidth*(1.6680f),SH*0.0465f),clockFG);
 	   	
-	   	GUI.Button(new Rect((SW - SH*0.237f),SH*0.45f,SH*0.216f,SH*0.216f),texSnipper,guiSkin.customStyles[10]);
+	   	if(GUI.Button(new Rect((SW - SH*0.237f),SH*0.45f,SH*0.216f,SH*0.216f),texSnipper,guiSkin.customStyles[10])){
+	   		isSnipper = !isSnipper;
+	   		SnipperClicked = true;
+	   		gtenbtn = Time.time + 0.1f;
+	   	}
     // When the game is paused or the player is dead, the fire button is neither drawn nor active.
     if(isPause || currentHealth <= 0)
     return;

@@ -38,7 +38,7 @@ public class HeliSoldierAI : MonoBehaviour {
 	public GameObject flame;
 	public GameObject rocketPostion;
 	public Transform posGo;
-	public Rifle_GroundEnemy AIScriptInvoke;
+	public EnemyMovetoTarget AIScriptInvoke;
 
 	void Start()
 	{
