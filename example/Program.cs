@@ -77,9 +77,11 @@ public static class Program
 	{
 		string s = "level " + Application.loadedLevel + " \"" + Application.loadedLevelName + "\", timeScale " + Time.timeScale + ", time " + Time.time.ToString("F2") + "\n";
 		s += "labels: " + string.Join(" | ", Engine.Drawn.Where(d => d.kind == "Label").Select(d => d.text.Trim())) + "\n";
-		s += "drawn: " + string.Join(", ", Engine.Drawn.Where(d => d.kind != "Label").Select(d => d.text).Where(t => !string.IsNullOrEmpty(t)).Distinct()) + "\n";
+		s += "drawn: " + string.Join(", ", Engine.Drawn.Where(d => d.kind != "Label").Select(d => string.IsNullOrEmpty(d.text) ? d.kind : d.text).Distinct()) + "\n";
 		s += "controls: " + string.Join(", ", Engine.Live().Where(g => g.GetComponent<dfControl>() != null && g.GetComponent<dfControl>().IsVisible).Select(g => g.name)) + "\n";
 		GameObject player = GameObject.FindWithTag("Player");
+		var zombies = Engine.Live().Select(g => g.GetComponent<Enemy>()).Where(e => e != null && e.GetType() == typeof(Enemy));
+		if (zombies.Any()) s += "zombies: " + string.Join(", ", zombies.Select(e => e.name + " " + e.currentHealth)) + "\n";
 		if (player != null && player.GetComponent<playerHealth>() != null) s += "player health " + player.GetComponent<playerHealth>().health + "\n";
 		else if (player == null) s += "no player\n";
 		if (Engine.Live().Any(g => g.GetComponent<GameManager>() != null))

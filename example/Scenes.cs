@@ -122,8 +122,8 @@ public static class Scenes
 		m9Sound.fireSound = new AudioClip { name = "m9Fire", length = 0.2f };
 		m16Sound.zombieDie = m9Sound.zombieDie = new AudioClip { name = "zombieDie" };
 		AudioClip reload = new AudioClip { name = "reload", length = 2 };
-		if (rifle) fire.m16GunAnim = Animated(new GameObject("M16_anim"), ("Multiple_Shot", 0.2f), ("Reload", 2)).gameObject;
-		else fire.m9GunAnim = Animated(new GameObject("M9_anim"), ("Single_Shot", 0.2f), ("Reload", 2)).gameObject;
+		if (rifle) fire.m16GunAnim = Animated(new GameObject("M16_anim"), ("Multiple_Shot", 0.3f), ("Reload", 2)).gameObject;
+		else fire.m9GunAnim = Animated(new GameObject("M9_anim"), ("Single_Shot", 0.3f), ("Reload", 2)).gameObject;
 		nozelshoot rifleShot = Add<nozelshoot>(check);
 		rifleShot.a_pos = new Rect(615, 375, 50, 50);
 		rifleShot.gunleft = muzzle;
@@ -160,7 +160,7 @@ public static class Scenes
 		walker.player = player.transform;
 		walker.rotationDamping = 2;
 		walker.moveSpeed = 0.5f;
-		zombieAttack1 straight = Add<zombieAttack1>(Undead("zombieStraight", 7).gameObject);
+		zombieAttack1 straight = Add<zombieAttack1>(Undead("zombieStraight", 5.8f).gameObject);
 		straight.player = player.transform;
 		straight.moveSpeed = 0.5f;
 

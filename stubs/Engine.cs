@@ -261,6 +261,7 @@ namespace UnityEngine
 			GameObject source = original is GameObject ? (GameObject)original : ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = CloneTree(source, null, map);
+			copy.name = source.name + "(Clone)";
 			foreach (Component c in map.Values.OfType<Component>())
 				for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
