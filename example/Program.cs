@@ -83,7 +83,6 @@ public static class Program
 		var zombies = Engine.Live().Select(g => g.GetComponent<Enemy>()).Where(e => e != null && e.GetType() == typeof(Enemy));
 		if (zombies.Any()) s += "zombies: " + string.Join(", ", zombies.Select(e => e.name + " " + e.currentHealth)) + "\n";
 		if (player != null && player.GetComponent<playerHealth>() != null) s += "player health " + player.GetComponent<playerHealth>().health + "\n";
-		else if (player == null) s += "no player\n";
 		if (Engine.Live().Any(g => g.GetComponent<GameManager>() != null))
 			s += "score " + GameManager.score + ", enemycounter " + GameManager.enemycounter + ", helicounter " + GameManager.helicounter + ", MAX_HEALTH " + GameManager.MAX_HEALTH + "\n";
 		s += "sounds: " + string.Join(", ", Engine.Played.Skip(heard)) + "\n";

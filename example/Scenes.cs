@@ -265,13 +265,13 @@ public static class Scenes
 
 		helienemyscriptt1 spawner = Add<helienemyscriptt1>(new GameObject("spawner"));
 		spawner.model = heli.transform;
-		spawner.enmPos1 = Make("enmPos1", new Vector3(0, PlayerHeight, 20)).transform;
-		spawner.enmPos2 = Make("enmPos2", new Vector3(0, PlayerHeight, -20)).transform;
+		spawner.enmPos1 = Make("enmPos1", Quaternion.Euler(0, 3.75f, 0) * new Vector3(0, 0, 20) + new Vector3(0, PlayerHeight, 0)).transform;
+		spawner.enmPos2 = Make("enmPos2", Quaternion.Euler(0, 183.75f, 0) * new Vector3(0, 0, 20) + new Vector3(0, PlayerHeight, 0)).transform;
 		spawner.enemy1 = Soldier("soldier1", player.transform);
 		spawner.enemy2 = Soldier("soldier2", player.transform);
 		var buildings = typeof(helienemyscriptt1).GetFields().Where(f => f.Name.StartsWith("buildings")).ToList();
 		for (int i = 0; i < buildings.Count; i++)
-			buildings[i].SetValue(spawner, Make(buildings[i].Name, Quaternion.Euler(0, i * 360f / buildings.Count, 0) * new Vector3(0, 0, 12) + new Vector3(0, PlayerHeight, 0)).transform);
+			buildings[i].SetValue(spawner, Make(buildings[i].Name, Quaternion.Euler(0, i * 360f / buildings.Count, 0) * new Vector3(0, 0, 6) + new Vector3(0, PlayerHeight, 0)).transform);
 	}
 
 	// A soldier prefab: it walks to its building (EnemyMovetoTarget) and then on the player
@@ -289,6 +289,7 @@ public static class Scenes
 		ai.AIScriptInvoke = Add<EnemyMovetoTarget>(g);
 		ai.player = ai.checkHitByEnemy = player;
 		ai.model = g.transform;
+		ai.attackDist = 1.5f;
 		ai.moveAnim = new AnimationClip { name = "Walk" };
 		ai.attackAnim = new AnimationClip { name = "Fire" };
 		ai.idleAnim = new AnimationClip { name = "Idle" };

@@ -279,6 +279,7 @@ namespace UnityEngine
 			foreach (Component c in source.components.Where(c => !c.destroyed))
 			{
 				Component copy = c is Transform ? ((Transform)c).Copy(parent) : (Component)c.Copy();
+				copy.Copied();
 				if (copy is MonoBehaviour) ((MonoBehaviour)copy).started = false;
 				copy.gameObject = g;
 				g.components.Add(copy);
@@ -293,8 +294,7 @@ namespace UnityEngine
 		{
 			if (obj.destroyed) return;
 			obj.destroyed = true;
-			Component c = obj as Component;
-			if (c != null) { c.gameObject.components.Remove(c); return; }
+			if (obj is Component) { ((Component)obj).gameObject.components.Remove((Component)obj); return; }
 			GameObject g = (GameObject)obj;
 			foreach (Component part in g.components) part.destroyed = true;
 			foreach (Transform child in g.transform.children.ToList()) Kill(child.gameObject);

@@ -29,12 +29,13 @@ namespace UnityEngine
 		public bool enabled;
 		public WrapMode wrapMode;
 		internal AnimationClip clip;
+		internal object Copy() { return MemberwiseClone(); }
 	}
 
 	public class Animation : Behaviour
 	{
 		public WrapMode wrapMode;
-		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public AnimationState this[string name]
 		{
@@ -60,6 +61,7 @@ namespace UnityEngine
 			if (!s.enabled) { s.enabled = true; s.time = 0; }
 			return true;
 		}
+		internal override void Copied() { states = states.ToDictionary(p => p.Key, p => (AnimationState)p.Value.Copy()); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		public void Stop() { foreach (AnimationState s in states.Values) s.enabled = false; }
 		public void Stop(string name) { if (states.ContainsKey(name)) states[name].enabled = false; }

@@ -102,6 +102,8 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject;
+		// Instantiate copies a component field by field; one that holds its own collections copies them here.
+		internal virtual void Copied() { }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }

@@ -14,6 +14,7 @@ public abstract class Play : IDisposable
 		GameManager.score = GameManager.enemycounter = GameManager.helicounter = GameManager.DrumTargetFlag = 0;
 		GameManager.isSnipper = GameManager.isPause = false;
 		LauncherEnemy.isRocketFire = helidestoryscript.isterrainhit = false;
+		MouseLock.sensitivityX = MouseLock.sensitivityY = 0.65f;
 		Scenes.Register();
 	}
 
