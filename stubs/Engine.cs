@@ -185,7 +185,8 @@ namespace UnityEngine
 				if (c.at > now + 1e-4) continue;
 				if (c.rate <= 0 || c.owner == null) invokes.Remove(c);
 				else c.at += c.rate;
-				if (c.owner != null) Send(c.owner, c.method);
+				if (c.owner != null && !Send(c.owner, c.method))
+					Debug.Log("Trying to Invoke method: " + c.owner.GetType().Name + "." + c.method + " couldn't be called.");
 			}
 		}
 

@@ -115,8 +115,11 @@ public class HeliTests : Play
 		Assert.Equal(1, GameManager.enemycounter);
 		Assert.True(Get<Animation>("Enemy3_1").IsPlaying("Daying_on_back"));
 		Assert.Equal(1, Count("bloodSplash(Clone)"));
+		Shoot("TowerEnemy_1");
+		Assert.Equal(20, GameManager.score);
 		Engine.Run(1);
 		Assert.Null(Find("Enemy3_1"));
+		Assert.Null(Find("TowerEnemy_1"));
 		Assert.Equal(0, Count("bloodSplash(Clone)"));
 	}
 
@@ -357,28 +360,44 @@ public class HeliTests : Play
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
-	[Theory]
-	[InlineData(2, 20, 3, new[] { "levelno", "levelno_2", "levelno_4" }, new[] { 2, 2, 4 })]
-	[InlineData(3, 25, 4, new[] { "levelno_3", "levelno_4" }, new[] { 3, 5 })]
-	[InlineData(4, 25, 5, new[] { "levelno_5", "levelno_4" }, new[] { 5, 6 })]
-	public void AtTheStageTargetNextLoadsTheNextStageAndSetsItsKeys(int level, int kills, int next, string[] keys, int[] values)
+	[Fact]
+	public void NextTakesTheStagesInTurnAtTheirTargetsAndSetsTheirKeys()
 	{
-		if (level == 2) PlayerPrefs.SetInt("levelno", 1);
-		if (level >= 3) { PlayerPrefs.SetInt("levelno_2", 2); PlayerPrefs.SetInt("levelno_4", 4); }
-		if (level == 4) { PlayerPrefs.DeleteAll(); PlayerPrefs.SetInt("levelno_3", 3); PlayerPrefs.SetInt("levelno_4", 5); }
-		GameManager gm = Stage(level);
-		GameManager.enemycounter = kills;
+		GameManager gm = Stage(2, "levelno", 1);
+		foreach (var stage in new (int kills, int next, string key, int value)[] { (20, 3, "levelno_2", 2), (25, 4, "levelno_3", 3), (25, 5, "levelno_5", 5) })
+		{
+			GameManager.enemycounter = stage.kills;
+			Engine.Step();
+			Assert.True(gm.levelcomplete.activeSelf);
+			Assert.Contains(Engine.Drawn, d => d.text == "levelCompleted");
+			Engine.Run(1.1f);
+			Assert.Equal(0, Time.timeScale);
+			Engine.Tap(825, 299);
+			Engine.Step();
+			Assert.Equal(stage.next, Application.loadedLevel);
+			Assert.Equal(1, Time.timeScale);
+			Assert.Equal(0, GameManager.enemycounter);
+			Assert.Equal(stage.value, PlayerPrefs.GetInt(stage.key));
+			Assert.Equal(stage.next + 1, PlayerPrefs.GetInt("levelno_4"));
+			Engine.Step();
+			gm = Get<GameManager>("Main Camera");
+		}
+		Assert.Equal(2, PlayerPrefs.GetInt("levelno"));
+		GameManager.enemycounter = 25;
 		Engine.Step();
-		Assert.True(gm.levelcomplete.activeSelf);
-		Assert.Contains(Engine.Drawn, d => d.text == "levelCompleted");
-		Engine.Run(1.1f);
-		Assert.Equal(0, Time.timeScale);
+		Assert.False(gm.levelcomplete.activeSelf);
+	}
+
+	[Fact]
+	public void ThirtyFiveKillsWithStageKeyFourAlsoCompleteTheStage()
+	{
+		Stage(3, "levelno_4", 4);
+		GameManager.enemycounter = 35;
+		Engine.Step();
 		Engine.Tap(825, 299);
 		Engine.Step();
-		Assert.Equal(next, Application.loadedLevel);
-		Assert.Equal(1, Time.timeScale);
-		Assert.Equal(0, GameManager.enemycounter);
-		Assert.Equal(values, keys.Select(PlayerPrefs.GetInt));
+		Assert.Equal(4, Application.loadedLevel);
+		Assert.Equal(5, PlayerPrefs.GetInt("levelno_4"));
 	}
 
 	[Fact]

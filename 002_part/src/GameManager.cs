@@ -586,8 +586,8 @@ public virtual void  OnGUI (){
 						
 					// Progress is kept in preferences. "levelno" becomes 2, then "levelno_2" = 2
 					// lets the 25-kill check below match, and "levelno_4" = 4 selects the /25 HUD
-					// and the 25 enemies label. This class sets these keys but does not clear
-					// them.
+					// and the 25 enemies label. The next two stages clear the key they were
+					// completed by, so that a later stage is not completed by an earlier check.
 					PlayerPrefs.SetInt("levelno",2);
 					
 					// In Unity 4, Application.LoadLevel finishes at the end of the frame, so the
@@ -681,6 +681,7 @@ public virtual void  OnGUI (){
 					Application.LoadLevel(4);
 					PlayerPrefs.SetInt("levelno_3",3);
 					PlayerPrefs.SetInt("levelno_4",5);
+					PlayerPrefs.SetInt("levelno_2",0);
 				
 					score = 0;	
 					enemycounter = 0;
@@ -770,6 +771,7 @@ public virtual void  OnGUI (){
 					Application.LoadLevel(5);
 					PlayerPrefs.SetInt("levelno_5", 5);
 					PlayerPrefs.SetInt("levelno_4",6);
+					PlayerPrefs.SetInt("levelno_3",0);
 					HeliHitCount = 0;
 					score = 0;
 					
@@ -856,6 +858,7 @@ public virtual void  OnGUI (){
 					Application.LoadLevel(4);
 					PlayerPrefs.SetInt("levelno_3",3);
 					PlayerPrefs.SetInt("levelno_4",5);
+					PlayerPrefs.SetInt("levelno_2",0);
 					score = 0;
 					
 					enemycounter = 0;
