@@ -124,22 +124,18 @@ public static class Scenes
 		AudioClip reload = new AudioClip { name = "reload", length = 2 };
 		if (rifle) fire.m16GunAnim = Animated(new GameObject("M16_anim"), ("Multiple_Shot", 0.3f), ("Reload", 2)).gameObject;
 		else fire.m9GunAnim = Animated(new GameObject("M9_anim"), ("Single_Shot", 0.3f), ("Reload", 2)).gameObject;
-		nozelshoot rifleShot = Add<nozelshoot>(check);
-		rifleShot.a_pos = new Rect(615, 375, 50, 50);
-		rifleShot.gunleft = muzzle;
-		rifleShot.bulletright = bullet;
-		rifleShot.reload = fire.m16GunAnim;
-		rifleShot.reloadButton = fireButton.gameObject;
-		rifleShot.muzzleFlash = fire.m16GunFlash;
-		rifleShot.reloadsound = reload;
-		m9shoot pistolShot = Add<m9shoot>(check);
-		pistolShot.a_pos = new Rect(615, 375, 50, 50);
-		pistolShot.gunleft = muzzle;
-		pistolShot.bulletright = bullet;
-		pistolShot.reload = fire.m9GunAnim;
-		pistolShot.reloadButton = fireButton.gameObject;
-		pistolShot.muzzleFlash = fire.m9GunFlash;
-		pistolShot.reloadsound = reload;
+		// nozelshoot and m9shoot, the rifle's and the pistol's shot, take the same wiring.
+		foreach (dynamic shot in new Component[] { Add<nozelshoot>(check), Add<m9shoot>(check) })
+		{
+			bool rifleShot = shot is nozelshoot;
+			shot.a_pos = new Rect(615, 375, 50, 50);
+			shot.gunleft = muzzle;
+			shot.bulletright = bullet;
+			shot.reload = rifleShot ? fire.m16GunAnim : fire.m9GunAnim;
+			shot.reloadButton = fireButton.gameObject;
+			shot.muzzleFlash = rifleShot ? fire.m16GunFlash : fire.m9GunFlash;
+			shot.reloadsound = reload;
+		}
 
 		dfButton nailButton = Control<dfButton>("nailButton");
 		fireEventtwo nailGun = Add<fireEventtwo>(nailButton.gameObject);
@@ -171,22 +167,11 @@ public static class Scenes
 		pauser.nozelRight = nailButton.gameObject;
 		pauser.pausePanel = Control<dfPanel>("pausePanel", false);
 		GameObject restart = Control<dfButton>("restartButton").gameObject;
-		if (Application.loadedLevelName == "level 3")
-		{
-			pauseRestartlevel3 again = Add<pauseRestartlevel3>(restart);
-			again.mouseLook = cam.gameObject;
-			again.nozelLeft = fireButton.gameObject;
-			again.nozelRight = nailButton.gameObject;
-			again.resume = pauser.pausePanel;
-		}
-		else
-		{
-			pauseRestartlevel2 again = Add<pauseRestartlevel2>(restart);
-			again.mouseLook = cam.gameObject;
-			again.nozelLeft = fireButton.gameObject;
-			again.nozelRight = nailButton.gameObject;
-			again.resume = pauser.pausePanel;
-		}
+		dynamic again = Application.loadedLevelName == "level 3" ? (Component)Add<pauseRestartlevel3>(restart) : Add<pauseRestartlevel2>(restart);
+		again.mouseLook = cam.gameObject;
+		again.nozelLeft = fireButton.gameObject;
+		again.nozelRight = nailButton.gameObject;
+		again.resume = pauser.pausePanel;
 		Add<restartOnLevel2Complete>(Control<dfButton>("restartLevel2").gameObject);
 		Add<restartOnLevel3Complete>(Control<dfButton>("restartLevel3").gameObject);
 		Add<nextLevel3>(Control<dfButton>("nextLevel3").gameObject);

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameTime = 1 / 60f;
+		const float FrameTime = 1 / 60f;
 		internal class Routine { public MonoBehaviour owner; public IEnumerator body; public double at; public int frame; public bool dead; }
 		internal class Call { public MonoBehaviour owner; public string method; public double at; public float rate; }
 
@@ -63,7 +63,6 @@ namespace UnityEngine
 
 		// The builder that makes a level's scene, as Unity's build settings list the scenes.
 		public static void Register(int index, string name, Action build) { levels[index] = (name, build); }
-		public static string LevelName(int index) { return levels.ContainsKey(index) ? levels[index].name : null; }
 
 		// Loads a level now: the scene's objects go, and the level's builder makes the new scene.
 		public static void Load(object level)
@@ -234,7 +233,7 @@ namespace UnityEngine
 		// Calls the script's method of that name, private ones and those of its base classes too,
 		// taking the arguments given, or none where the method takes none and one was offered. A
 		// script's exception is printed and noted, and the frame goes on, as in Unity.
-		public static bool Send(Component c, string method, params object[] args)
+		internal static bool Send(Component c, string method, params object[] args)
 		{
 			var key = (c.GetType(), method, args.Length);
 			MethodInfo m;
