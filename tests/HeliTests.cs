@@ -457,11 +457,11 @@ public class HeliTests : Play
 	}
 
 	[Fact]
-	public void WithoutSoundOnThereIsNoHelicopterSound()
+	public void WithoutSoundOnThereIsNoHelicopterNorVoice()
 	{
 		Stage(2, "levelno", 1);
-		Engine.Run(1);
-		Assert.DoesNotContain("HeliSound", Engine.Played);
+		Engine.Run(2.5f);
+		Assert.Empty(Engine.Played);
 	}
 
 	[Fact]

@@ -327,8 +327,9 @@ public class GameManager : MonoBehaviour
 	
 	public virtual void  Enemysound (){	
 		string[] voices = {"PlayFirstVoiceSound", "PlaySeconVoiceSound", "PlayThirdVoiceSound", "PlayForthVoiceSound", "PlayFithVoiceSound", "PlaySixthVoiceSound"};
-		for(int i = 0; i < voices.Length; i++)
-			Invoke(voices[i], i * 5);
+		if(PlayerPrefs.GetString("SoundOn") == "True")
+			for(int i = 0; i < voices.Length; i++)
+				Invoke(voices[i], i * 5);
 	}
 	public virtual void  PlayFirstVoiceSound (){	
 		audio.PlayOneShot(circleBackSound);				
