@@ -45,13 +45,15 @@ public static class Program
 					Engine.Key(KeyCode.Escape);
 					break;
 				case "press": case "lift": case "click":
-					dfControl control = Named(w[1]) == null ? null : Named(w[1]).GetComponent<dfControl>();
+					GameObject named = GameObject.Find(w[1]);
+					dfControl control = named == null ? null : named.GetComponent<dfControl>();
 					if (control == null) return "no control named " + w[1] + "\n";
 					control.Raise(w[0] == "press" ? "OnMouseDown" : w[0] == "lift" ? "OnMouseUp" : "OnClick");
 					break;
 				case "aim":
-					if (Named(w[1]) == null) return "no object named " + w[1] + "\n";
-					Camera.main.transform.LookAt(Named(w[1]).transform.position);
+					GameObject target = GameObject.Find(w[1]);
+					if (target == null) return "no object named " + w[1] + "\n";
+					Camera.main.transform.LookAt(target.transform.position);
 					return "";
 				case "pref":
 					int n;
@@ -69,8 +71,6 @@ public static class Program
 		Engine.Step();
 		return "";
 	}
-
-	static GameObject Named(string name) { return GameObject.Find(name); }
 
 	static int heard;
 	static string Show()

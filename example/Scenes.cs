@@ -192,9 +192,10 @@ public static class Scenes
 		GameObject head = Make(name + "Head", new Vector3(0, 1.6f, z), root.transform);
 		BoxCollider box = Box(head, new Vector3(0.6f, 0.6f, 1.2f), true);
 		GameObject blood = Make(name + "Blood", head.transform.position, head.transform, active: false);
-		if (name == "zombieFat") { headshotFat h = Add<headshotFat>(head); h.blood = blood; h.zombieCollider1 = box; h.zombieAnim = root; }
-		else if (name == "zombieCrawler" || name == "zombieStraight") { headshotFemale h = Add<headshotFemale>(head); h.blood = blood; h.zombieCollider1 = box; h.zombieAnim = root; }
-		else { headshot h = Add<headshot>(head); h.blood = blood; h.zombieCollider1 = box; h.zombieAnim = root; }
+		dynamic shot = name == "zombieFat" ? Add<headshotFat>(head) : name == "zombieCrawler" || name == "zombieStraight" ? (Enemy)Add<headshotFemale>(head) : Add<headshot>(head);
+		shot.blood = blood;
+		shot.zombieCollider1 = box;
+		shot.zombieAnim = root;
 		return enemy;
 	}
 
