@@ -48,8 +48,8 @@ namespace UnityEngine
 		{
 			keys.Clear();
 			down = false;
-			wasHeld = held;
 			if (tap) held = tap = false;
+			wasHeld = held;
 		}
 	}
 
