@@ -388,6 +388,20 @@ public class HeliTests : Play
 		Assert.False(gm.levelcomplete.activeSelf);
 	}
 
+	[Theory]
+	[InlineData(2, "levelno", 1, 18)]
+	[InlineData(3, "levelno_2", 2, 23)]
+	[InlineData(4, "levelno_3", 3, 23)]
+	[InlineData(3, "levelno_4", 4, 33)]
+	public void AnOilDrumBonusPastTheTargetStillCompletesTheStage(int level, string key, int value, int kills)
+	{
+		GameManager gm = Stage(level, key, value);
+		GameManager.enemycounter = kills;
+		Shoot("OilDrum");
+		Assert.Equal(kills + 4, GameManager.enemycounter);
+		Assert.True(gm.levelcomplete.activeSelf);
+	}
+
 	[Fact]
 	public void ThirtyFiveKillsWithStageKeyFourAlsoCompleteTheStage()
 	{

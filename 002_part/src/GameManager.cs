@@ -541,10 +541,10 @@ public virtual void  OnGUI (){
 
 	}
 
-	// Level completion is tested on every GUI pass. Level 1 ends only when the count is exactly 20
-	// and "levelno" is 1. Invoke("stopp") freezes time 1 s later, so the effects of the final shot
-	// still play out.
-	if(enemycounter == 20 && PlayerPrefs.GetInt("levelno") == 1)
+	// Level completion is tested on every GUI pass. Level 1 ends once the count reaches 20 (a drum
+	// bonus may take it past) and "levelno" is 1. Invoke("stopp") freezes time 1 s later, so the
+	// effects of the final shot still play out.
+	if(enemycounter >= 20 && PlayerPrefs.GetInt("levelno") == 1)
 
 	{
 		levelcomplete.SetActive(true);
@@ -637,7 +637,7 @@ public virtual void  OnGUI (){
 				
 		}
 		
-		if(enemycounter == 25 && PlayerPrefs.GetInt("levelno_2") == 2)
+		if(enemycounter >= 25 && PlayerPrefs.GetInt("levelno_2") == 2)
 
 	{
 		levelcomplete.SetActive(true);
@@ -728,7 +728,7 @@ public virtual void  OnGUI (){
 		Style_c.fontSize = (int)(Screen.height * 0.06f);
 		
 		
-		if(enemycounter == 25 && PlayerPrefs.GetInt("levelno_3") == 3)
+		if(enemycounter >= 25 && PlayerPrefs.GetInt("levelno_3") == 3)
 
 	{
 		levelcomplete.SetActive(true);
@@ -818,7 +818,7 @@ public virtual void  OnGUI (){
 
 		}
 		
-		if(enemycounter == 35 && PlayerPrefs.GetInt("levelno_4") == 4)
+		if(enemycounter >= 35 && PlayerPrefs.GetInt("levelno_4") == 4)
 
 	{
 		levelcomplete.SetActive(true);
@@ -910,7 +910,7 @@ public virtual void  OnGUI (){
 		
 		
 		// The final stage needs at least 35 kills, the stage-5 and stage-6 keys, and a downed
-		// helicopter. Unlike the earlier stages it uses >=, so kills beyond 35 still count.
+		// helicopter. As on the earlier stages, kills beyond the target still count.
 		if(enemycounter >= 35 && PlayerPrefs.GetInt("levelno_5") == 5 && HeliDowned == chk && PlayerPrefs.GetInt("levelno_4") == 6)
 
 	{
