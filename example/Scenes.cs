@@ -275,7 +275,6 @@ public static class Scenes
 		ai.AIScriptInvoke = Add<EnemyMovetoTarget>(g);
 		ai.player = ai.checkHitByEnemy = player;
 		ai.model = g.transform;
-		ai.attackDist = 1.5f;
 		ai.moveAnim = new AnimationClip { name = "Walk" };
 		ai.attackAnim = new AnimationClip { name = "Fire" };
 		ai.idleAnim = new AnimationClip { name = "Idle" };

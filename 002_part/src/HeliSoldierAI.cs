@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class HeliSoldierAI : MonoBehaviour {
 
-	public float attackDist	= 1.7f;
+	public float attackDist	= 1.6f;
 	public float runDistance = 0.1f;
 	public static bool sixtime = true; //true
 	
