@@ -102,7 +102,7 @@ public class HeliSoldierAI : MonoBehaviour {
 		GameObject instantiatedFlame = null;
 		// No new flame is spawned while the attack clip or a death clip is playing. A spawned
 		// flame lasts 0.07 seconds.
-		if(!model.animation.IsPlaying(attackAnim.name) && !model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("MRG_Daying_squat") && !model.animation.IsPlaying("Daying_squat")){
+		if(!model.animation.IsPlaying(attackAnim.name) && !model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("Daying_on_back") && !model.animation.IsPlaying("Daying_squat")){
 			instantiatedFlame  = Instantiate(flame, posGo.transform.position, posGo.transform.rotation) as GameObject;
 				
 			}
