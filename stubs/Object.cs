@@ -142,6 +142,7 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add(new Engine.Call { owner = this, method = methodName, at = Engine.now + time, rate = repeatRate });
 		}
+		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(c => c.owner == this && c.method == methodName); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 

@@ -366,7 +366,8 @@ public virtual void  Update (){
 	}
 	
 	// Each Escape press toggles pause. Pausing creates a new myadds instance each time. Unpausing
-	// restores the guns and time, and restarts the helicopter sound.
+	// removes one, hides the pause screen, restores the guns and time, and restarts the helicopter
+	// sound in place of its running repeat.
 	if(Input.GetKeyDown(KeyCode.Escape)){
 		isPause = !isPause;
 		if(isPause){
@@ -376,8 +377,10 @@ public virtual void  Update (){
 			gun1.SetActiveRecursively(true);
 			gun2.SetActiveRecursively(true);
 			Time.timeScale = 1;	
+			CancelInvoke("HeliSoundOn");
 			InvokeRepeating("HeliSoundOn", 0, 24);
-			Destroy(GameObject.Find(""));
+			Destroy(GameObject.Find(myadds.name + "(Clone)"));
+			pause.SetActive(false);
 		}
 	}
 	
@@ -1140,6 +1143,7 @@ if(helidestoryscript.isterrainhit){
 			
 	
                         	Time.timeScale = 1;
+								CancelInvoke("HeliSoundOn");
 								InvokeRepeating("HeliSoundOn", 0, 24);
 							PlayButtonSound();
 							
@@ -1163,6 +1167,7 @@ if(helidestoryscript.isterrainhit){
 				
 						isPause = false;		
 						isSnipper = false;
+						score = 0;
 					
 						PlayButtonSound();
 						
@@ -1484,6 +1489,7 @@ else if(targetHit == "TowerEnemy"){
 HitHeliEnemy();			
 					
 				bloodEffect = (GameObject)Instantiate(bloodSplash, hit.point, transform.rotation);
+				Destroy(bloodEffect, 1);
 }
 		else if(targetHit == "Container"){
 			muzzleFlash_1.enabled = true;
