@@ -56,6 +56,9 @@ public class followPlayerCrawl : MonoBehaviour {
 	
 	void playerFollow()//플레이어 쫒아오기
 	{
+		// Once the player is destroyed there is no one left to follow.
+		if(target == null)
+			return;
 		float dis = Vector3.Distance(myTransform.position, target.position);//시작위치와 마지막 위치 거리 계산
 
 		// Between range and range2 the zombie only turns; beyond range2 no branch runs. With both

@@ -20,9 +20,8 @@ public class headshot : Enemy {
 
 
                 Enemy ehp= gameObject.transform.parent.gameObject.GetComponent<Enemy>();
-                // Compares the value before the decrement, so a hit at health 0 kills and leaves
-                // it at -1.
-                if (ehp.currentHealth-- <= 0)
+                // Compares the value after the decrement, so the hit that takes health to 0 kills.
+                if (--ehp.currentHealth <= 0)
                 {
                     zombieCollider1.enabled = false;
                     Destroy(gameObject.transform.parent.gameObject, 1);

@@ -19,9 +19,9 @@ public class headshotFat : Enemy {
 
 
                 Enemy ehp = gameObject.transform.parent.gameObject.GetComponent<Enemy>();
-                // Post-decrement tests the old value: health 2 survives and drops to 1, while
-                // health 0 dies.
-                if (ehp.currentHealth-- <= 0)
+                // Pre-decrement tests the new value: health 2 survives and drops to 1, while
+                // health 1 dies.
+                if (--ehp.currentHealth <= 0)
                 {
                     zombieCollider1.enabled = false;
                     Destroy(gameObject.transform.parent.gameObject, 1);

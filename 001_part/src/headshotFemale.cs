@@ -19,9 +19,9 @@ public class headshotFemale : Enemy {
 
 
                 Enemy ehp= gameObject.transform.parent.gameObject.GetComponent<Enemy>();
-                // The test uses the pre-decrement value, so the zombie dies on the hit that finds
-                // health at 0.
-                if (ehp.currentHealth-- <= 0)
+                // The test uses the decremented value, so the zombie dies on the hit that takes
+                // health to 0.
+                if (--ehp.currentHealth <= 0)
                 {
                     zombieCollider1.enabled = false;
                     Destroy(gameObject.transform.parent.gameObject, 1);

@@ -16,6 +16,9 @@ public class zombieAttack : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+        // Once the player is destroyed there is no one left to chase or attack.
+        if (player == null)
+            return;
         playerDistance = Vector3.Distance( player.position , transform.position);
         // Damage is one point per frame in range, so the rate scales with frame rate.
         if (playerDistance < 1)

@@ -16,6 +16,9 @@ public class zombieAttack1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+        // Once the player is destroyed there is no one left to chase or attack.
+        if (player == null)
+            return;
         playerDistance = Vector3.Distance( player.position , transform.position);
         // One point per frame while in range, so damage scales with frame rate.
         if (playerDistance < 1)
