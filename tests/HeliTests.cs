@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The helicopter-gunner stages (002_part), played in the example's heli scene.
+// The helicopter-gunner stages, played in the example's heli scene.
 public class HeliTests : Play
 {
 	const float FireX = 1180, FireY = 150;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The zombie levels and the menu (001_part), played in the example's scenes.
+// The zombie levels and the menu, played in the example's scenes.
 public class ZombieTests : Play
 {
 	static void Level(string name)
