@@ -353,14 +353,14 @@ public class GameManager : MonoBehaviour
 public virtual void  Update (){
 	// The player's local height is pinned to this value every frame, whatever the
 	// CharacterController did.
-	Vector3 playerPosition = UnityEngine.GameObject.Find("Player").transform.localPosition;
+	Vector3 playerPosition = GameObject.Find("Player").transform.localPosition;
 	playerPosition.y = 7.934039F;
-	UnityEngine.GameObject.Find("Player").transform.localPosition = playerPosition;
+	GameObject.Find("Player").transform.localPosition = playerPosition;
 	// LauncherEnemy raises this flag when a rocket fires. It is cleared here right after the
 	// particles start, so each rocket plays one explosion, and the sound follows 1 s later.
 	if(LauncherEnemy.isRocketFire){
-		explosion.gameObject.SetActive(true);
-		explosion.gameObject.particleSystem.Play();
+		explosion.SetActive(true);
+		explosion.particleSystem.Play();
 		LauncherEnemy.isRocketFire = false;
 		Invoke("Explosion", 1);
 	}
@@ -373,7 +373,7 @@ public virtual void  Update (){
 		if(isPause){
 			Instantiate(myadds,transform.position,transform.rotation);
 		}
-		else if(!isPause){
+		else{
 			gun1.SetActiveRecursively(true);
 			gun2.SetActiveRecursively(true);
 			Time.timeScale = 1;	
@@ -402,8 +402,6 @@ public virtual void Explosion (){
 }	
 
 public virtual    void  OnDeath (){
-
-	bool chk = true;
 
 	if(isAds){
 		isAds = false;
@@ -508,9 +506,9 @@ public virtual    void  OnDeath (){
 		Load();
 	}
 	
-	if(RestartClicked==chk)
+	if(RestartClicked)
 		restartbtnfun();
-	if(MenuClicked==chk)
+	if(MenuClicked)
 		menubtnfun();
 	
 	// The remaining count is the stage target minus kills. For example, on level 1 with 13 kills
@@ -537,8 +535,6 @@ public virtual void  stopp (){
 						   
 public virtual void  OnGUI (){
 
-	bool chk = true;
-	
 	if(!isPause && !chkforgamegui){
         DrawGamePlayGUI();
 
@@ -914,7 +910,7 @@ public virtual void  OnGUI (){
 		
 		// The final stage needs at least 35 kills, the stage-5 and stage-6 keys, and a downed
 		// helicopter. As on the earlier stages, kills beyond the target still count.
-		if(enemycounter >= 35 && PlayerPrefs.GetInt("levelno_5") == 5 && HeliDowned == chk && PlayerPrefs.GetInt("levelno_4") == 6)
+		if(enemycounter >= 35 && PlayerPrefs.GetInt("levelno_5") == 5 && HeliDowned && PlayerPrefs.GetInt("levelno_4") == 6)
 
 	{
 		levelcomplete.SetActive(true);
@@ -1084,11 +1080,11 @@ public virtual void  OnGUI (){
         OnDeath();
     }
     
-	if(PauseClicked==chk)
+	if(PauseClicked)
 			pausebtnfun();
-	if(NextLevelClicked==chk)
+	if(NextLevelClicked)
 			nextbtnfun();
-	if(BackLevelClicked==chk)
+	if(BackLevelClicked)
 			backbtnfun();	
 			
 		
@@ -1120,8 +1116,6 @@ if(helidestoryscript.isterrainhit){
 	
 	public virtual void  DrawPauseDialog (){	 
 		
-		bool chk = true;
-					
 		// Time is frozen on every pass while the dialog is shown. Resume sets the scale back to 1
 		// in the same pass, before this method is drawn again.
 		Time.timeScale = 0;
@@ -1213,11 +1207,11 @@ if(helidestoryscript.isterrainhit){
 					pause.SetActive(false);				
                 }
 
-		if(ResumeClicked==chk)
+		if(ResumeClicked)
 			resumebtnfun();
-		if(PauseMenuClicked==chk)
+		if(PauseMenuClicked)
 			menupausebtnfun();
-		if(PauseRestartClicked == chk)
+		if(PauseRestartClicked)
 			restartpausebtnfun();
 			
 			
@@ -1234,8 +1228,6 @@ if(helidestoryscript.isterrainhit){
 	}
 	
 	public virtual void  DrawGamePlayGUI (){
-		
-		bool chk = true;
 		
 			// This runs on every GUI pass, so the field of view (10 scoped, 65 normal) and mouse
 			// sensitivity (0.2 and 0.65) set here override any value set elsewhere while the
@@ -1306,7 +1298,7 @@ if(helidestoryscript.isterrainhit){
 	}
 	
     
-		if(SnipperClicked==chk)
+		if(SnipperClicked)
 			texSnipperbtnfun();
 	}
 public virtual   void BulletFire (){
@@ -1338,9 +1330,7 @@ public virtual   void BulletFire (){
 		// kept in the field hit, and every hitEnemy and HitHeliEnemy method reads that field, so
 		// those methods are only meaningful right after a successful raycast here.
 		Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.498f, 0));
-		bool hittt = Physics.Raycast(ray, out hit);
-	
-		if (!hittt)
+		if (!Physics.Raycast(ray, out hit))
 			return;
 		
 		var targetHit = hit.collider.tag;
@@ -1373,7 +1363,7 @@ if(targetHit == "EnemyHeli") {
 						
 							if(HeliHitCount >= 10 && PlayerPrefs.GetInt("levelno_4") == 5){
 								
-						var	dieEffect2 = Instantiate(dieEffect, hit.point, transform.rotation);
+						Instantiate(dieEffect, hit.point, transform.rotation);
 							if(!HeliDowned)
 								helicounter++;
 							Destroy(smokeEffectpartical1, 8);
@@ -1384,7 +1374,7 @@ if(targetHit == "EnemyHeli") {
 							
 							if(HeliHitCount >= 50 && PlayerPrefs.GetInt("levelno_4") == 6){
 								
-						var	dieEffect2 = Instantiate(dieEffect, hit.point, transform.rotation);
+						Instantiate(dieEffect, hit.point, transform.rotation);
 							if(!HeliDowned)
 								{
 									helicounter++;
@@ -1683,7 +1673,7 @@ if(PlayerPrefs.GetString("SoundOn") == "True")
 		
 		else if(targetHit == "OilDrum1"){
 			Destroy(hit.collider.gameObject);
-				GameObject drumob1 = (GameObject)Instantiate(drumobject, hit.point, transform.rotation);
+				Instantiate(drumobject, hit.point, transform.rotation);
 							
 							muzzleFlash_1.enabled = true;
 						muzzleFlash_2.enabled = true;
@@ -1783,7 +1773,6 @@ public virtual 	void  hitEnemy1 (){
 
 	hit.collider.gameObject.animation["MRG_Fire_squat"].layer = 1;	
 	hit.collider.gameObject.animation.Play("MRG_Fire_squat");	
-	int rand = UnityEngine.Random.Range(0,3); 
 			
 			score += 10;
 Destroy(armyjeep, 4.5f);
@@ -1804,7 +1793,6 @@ public virtual	void  hitEnemy2 (){
 	Debug.DrawRay (transform.position, hit.point , Color.green);
 	fireEffect = (GameObject)Instantiate(prefebFireEffect, hit.point, transform.rotation);	
 	Destroy (fireEffect, 0.25f);
-	int rand = UnityEngine.Random.Range(0,3); 
 			score += 10;
 			enemycounter++;
 		
@@ -1824,7 +1812,6 @@ public virtual 	void  hitEnemy3 (){
 	// While "Daying_on_back" is playing the kill is not counted again, so further shots in the 0.8
 	// s before the object is removed add no score.
 	if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-		int rand = UnityEngine.Random.Range(0,3); 
 			score += 10;
 			enemycounter++;
 	}
@@ -1844,7 +1831,6 @@ public virtual 	void  hitEnemy4 (){
 	Destroy (fireEffect, 0.25f);
 	
 	if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-		int rand = UnityEngine.Random.Range(0,3); 
 			score += 10;
 			enemycounter++;
 	}
@@ -1865,7 +1851,6 @@ public virtual 	void  hitEnemy5 (){
 	Destroy (fireEffect, 0.25f);
 	
 	if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-		int rand = UnityEngine.Random.Range(0,3); 
 				score += 10;
 				SpecialHitCount++;
 	}
@@ -1891,7 +1876,6 @@ public virtual 	void  hitEnemy6 (){
 			Destroy (fireEffect, 0.25f);
 			
 			if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-				int rand = UnityEngine.Random.Range(0,3); 
 				score += 10;
 				DrumTargetFlag = 1;
 			}	
@@ -1915,7 +1899,6 @@ public virtual	void  hitEnemy7 (){
 	Destroy (fireEffect, 0.25f);
 	
 	if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-		int rand = UnityEngine.Random.Range(0,3); 
 				score += 10;
 				enemycounter++;
 				// Each Enemy7 kill moves the oil drum bonus down one row of the table in
@@ -1938,7 +1921,6 @@ public virtual	void  hitEnemy8 (){
 	Destroy (fireEffect, 0.25f);
 	
 	if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-		int rand = UnityEngine.Random.Range(0,3); 
 		score += 10;
 		enemycounter++;
 	}
@@ -1957,7 +1939,6 @@ public virtual 	void  hitEnemy9 (){
 			Destroy (fireEffect, 0.25f);
 			
 			if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-		int rand = UnityEngine.Random.Range(0,3); 
 				score += 10;
 				enemycounter++;
 			}
@@ -1975,7 +1956,6 @@ public virtual 	void  hitTowerEnemy (){
 			Destroy (fireEffect, 0.25f);
 			
 			if(!hit.collider.gameObject.animation.IsPlaying("Daying_on_back")){
-		int rand = UnityEngine.Random.Range(0,3); 
 				score += 10;
 				enemycounter++;
 			}

@@ -75,7 +75,7 @@ public class HeliSoldierAI : MonoBehaviour {
 						// 50 fps that is 0.016 units per frame.
 						Vector3 velocity = model.TransformDirection(0,0,localSpeed);
 						
-						rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + velocity * Time.deltaTime);
+						rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 						
 						model.animation.Play(moveAnim.name);
 					}
@@ -120,7 +120,6 @@ public class HeliSoldierAI : MonoBehaviour {
 			
 			Vector3 direction = checkHitByEnemy.transform.position - transform.position;
 			RaycastHit hit;
-			int motion = Random.Range(0,5);
 			
 			// Only the first collider along the ray counts, so anything in between blocks the
 			// damage.

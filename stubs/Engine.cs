@@ -53,7 +53,6 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			Application.loadedLevelName = "";
 			AudioListener.volume = 1;
-			Random.rng = new System.Random(0);
 			StartApp.StartAppWrapper.inits = StartApp.StartAppWrapper.loads = StartApp.StartAppWrapper.shows = 0;
 			HeyzapAds.starts = HZInterstitialAd.shows = 0;
 		}

@@ -1,5 +1,5 @@
 // Stand-in for Unity 4's UnityEngine value types: Vector2, Vector3, Quaternion (Unity's Z-X-Y Euler
-// order), Matrix4x4 (only what GUI.matrix needs), Rect, Color and Random.
+// order), Matrix4x4 (only what GUI.matrix needs), Rect and Color.
 using System;
 
 namespace UnityEngine
@@ -124,12 +124,5 @@ namespace UnityEngine
 		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
 		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color green { get { return new Color(0, 1, 0); } }
-	}
-
-	public static class Random
-	{
-		internal static System.Random rng = new System.Random(0);
-		public static int Range(int min, int max) { return rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
 }
