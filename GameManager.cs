@@ -52,16 +52,16 @@ public class GameManager : MonoBehaviour
     public static bool PauseRestartClicked;
     public static bool SnipperClicked;
    
-    float gfirstbtn;    
-	float gsecondbtn;
-	float gthirdbtn;
-	float gfourthbtn;
-	float gfifthbtn;
-	float gsixbtn;
-	float gsevenbtn;
-	float geightbtn;
-	float gninebtn;
-	float gtenbtn;
+    float resumeClickedUntil;    
+	float pauseClickedUntil;
+	float extraButtonPressedUntil;
+	float restartClickedUntil;
+	float menuClickedUntil;
+	float nextLevelClickedUntil;
+	float backLevelClickedUntil;
+	float pauseMenuClickedUntil;
+	float pauseRestartClickedUntil;
+	float snipperClickedUntil;
 	
 	public int DrumColumn;
 	public int SpecialHitCount;
@@ -253,16 +253,16 @@ public class GameManager : MonoBehaviour
 		PauseMenuClicked = false;
 		PauseRestartClicked =	false;
 		SnipperClicked = false;
-		gfirstbtn = 0;
-		gsecondbtn = 0;
-		gthirdbtn = 0;
-		gfourthbtn = 0;
-		gfifthbtn = 0;
-		gsixbtn = 0;
-		gsevenbtn = 0;
-		geightbtn =	0;
-		gninebtn = 0;
-		gtenbtn =	0;
+		resumeClickedUntil = 0;
+		pauseClickedUntil = 0;
+		extraButtonPressedUntil = 0;
+		restartClickedUntil = 0;
+		menuClickedUntil = 0;
+		nextLevelClickedUntil = 0;
+		backLevelClickedUntil = 0;
+		pauseMenuClickedUntil =	0;
+		pauseRestartClickedUntil = 0;
+		snipperClickedUntil =	0;
 		
 
         soundRestart = false;
@@ -293,7 +293,7 @@ public class GameManager : MonoBehaviour
         isAdsPause = true;
         
         currentHealth = 100;
-        MAX_HEALTH = 1000f;
+        MAX_HEALTH = INITIAL_HEALTH;
         
         // The health bar size and position are fractions of the screen height. For example, at 720
         // px high the bar area is 239 x 31 and starts 28 px in from the top left.
@@ -441,14 +441,14 @@ public virtual    void  OnDeath (){
 		MouseLock.sensitivityY = 0.65f;
 		
 		RestartClicked=true;		
-		gfourthbtn = Time.time + 0.01f;
+		restartClickedUntil = Time.time + 0.01f;
 		chkforgamegui = false;
 		
 		isPause = false;		
 		
 		InvokeRepeating("HeliSoundOn", 0, 24);
 		Time.timeScale = 1;	
-		MAX_HEALTH = 1000f;
+		MAX_HEALTH = INITIAL_HEALTH;
 		
 		isSnipper = false;
 		
@@ -474,9 +474,9 @@ public virtual    void  OnDeath (){
 		MouseLock.sensitivityX = 0;
 		MouseLock.sensitivityY = 0;
 		
-		MAX_HEALTH = 1000f;
+		MAX_HEALTH = INITIAL_HEALTH;
 		MenuClicked=true;
-		gfifthbtn = Time.time + 0.01f;
+		menuClickedUntil = Time.time + 0.01f;
 		
 		Time.timeScale = 1;
 	
@@ -572,7 +572,7 @@ public virtual void  OnGUI (){
 		            MouseLock.sensitivityY = 0.65f;
 				
 					NextLevelClicked=true;
-                  	gsixbtn = Time.time + 0.001f;
+                  	nextLevelClickedUntil = Time.time + 0.001f;
 				
                   	Time.timeScale = 1;
 					chkforgamegui = false;
@@ -602,13 +602,13 @@ public virtual void  OnGUI (){
 					helicounter = 0;
 					
 					HeliHitCount = 0;
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 				}
 				
 				
 				if(GUI.Button(new Rect(SW*0.27f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[13])){
 					BackLevelClicked=true;
-                  	gsevenbtn = Time.time + 0.1f;
+                  	backLevelClickedUntil = Time.time + 0.1f;
 				
                   	Time.timeScale = 1;
 					
@@ -628,7 +628,7 @@ public virtual void  OnGUI (){
 					enemycounter = 0;
 					helicounter = 0;
 					
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 					HeliHitCount = 0;
 				}
 				
@@ -662,7 +662,7 @@ public virtual void  OnGUI (){
 		
 				if(GUI.Button(new Rect(SW*0.58f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[12])){
 					NextLevelClicked=true;
-                  gsixbtn = Time.time + 0.1f;
+                  nextLevelClickedUntil = Time.time + 0.1f;
 				
                   Time.timeScale = 1;
 					chkforgamegui = false;
@@ -688,13 +688,13 @@ public virtual void  OnGUI (){
 					helicounter = 0;
 					
 					HeliHitCount = 0;
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 				}
 				
 				
 				if(GUI.Button(new Rect(SW*0.27f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[13])){
 					BackLevelClicked=true;
-                  gsevenbtn = Time.time + 0.1f;
+                  backLevelClickedUntil = Time.time + 0.1f;
 				
                   Time.timeScale = 1;
 					
@@ -714,7 +714,7 @@ public virtual void  OnGUI (){
 					helicounter = 0;
 					
 					HeliHitCount = 0;
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 				}
 				
 					Invoke("muzzle_stop", 0);
@@ -753,7 +753,7 @@ public virtual void  OnGUI (){
 		
 				if(GUI.Button(new Rect(SW*0.58f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[12])){
 					NextLevelClicked=true;
-                  	gsixbtn = Time.time + 0.01f;
+                  	nextLevelClickedUntil = Time.time + 0.01f;
 				
                   	Time.timeScale = 1;
 					chkforgamegui = false;
@@ -778,7 +778,7 @@ public virtual void  OnGUI (){
 					enemycounter = 0;
 					helicounter = 0;
 					
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 					HeliDowned = false;
 					helidestoryscript.isterrainhit = false;
 				}
@@ -786,7 +786,7 @@ public virtual void  OnGUI (){
 				
 				if(GUI.Button(new Rect(SW*0.27f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[13])){
 					BackLevelClicked=true;
-                  	gsevenbtn = Time.time + 0.1f;
+                  	backLevelClickedUntil = Time.time + 0.1f;
 				
                   Time.timeScale = 1;
 					
@@ -806,7 +806,7 @@ public virtual void  OnGUI (){
 					enemycounter = 0;
 					helicounter = 0;
 					
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 					HeliDowned = false;
 					helidestoryscript.isterrainhit = false;
 				}
@@ -843,7 +843,7 @@ public virtual void  OnGUI (){
 		
 				if(GUI.Button(new Rect(SW*0.58f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[12])){
 					NextLevelClicked=true;
-                  	gsixbtn = Time.time + 0.1f;
+                  	nextLevelClickedUntil = Time.time + 0.1f;
 				
                   	Time.timeScale = 1;
 					chkforgamegui = false;
@@ -865,13 +865,13 @@ public virtual void  OnGUI (){
 					helicounter = 0;
 					
 					HeliHitCount = 0;
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 				}
 				
 				
 				if(GUI.Button(new Rect(SW*0.27f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[13])){
 					BackLevelClicked=true;
-                  	gsevenbtn = Time.time + 0.1f;
+                  	backLevelClickedUntil = Time.time + 0.1f;
 				
                   	Time.timeScale = 1;
 					
@@ -891,7 +891,7 @@ public virtual void  OnGUI (){
 					helicounter = 0;
 					
 					HeliHitCount = 0;
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 				}
 				
 				
@@ -938,7 +938,7 @@ public virtual void  OnGUI (){
 		
 				if(GUI.Button(new Rect(SW*0.58f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[12])){
 					NextLevelClicked=true;
-                  	gsixbtn = Time.time + 0.01f;
+                  	nextLevelClickedUntil = Time.time + 0.01f;
 				
                   	Time.timeScale = 1;
 					chkforgamegui = false;
@@ -958,7 +958,7 @@ public virtual void  OnGUI (){
 					enemycounter = 0;
 					helicounter = 0;
 					
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 					HeliDowned = false;
 					helidestoryscript.isterrainhit = false;
 				}
@@ -966,7 +966,7 @@ public virtual void  OnGUI (){
 				
 				if(GUI.Button(new Rect(SW*0.27f,SH*0.47f,SH*0.23f,SH*0.23f),"",guiSkin.customStyles[9])){
 					BackLevelClicked=true;
-                  	gsevenbtn = Time.time + 0.1f;
+                  	backLevelClickedUntil = Time.time + 0.1f;
 				
                   	Time.timeScale = 1;
 					
@@ -986,7 +986,7 @@ public virtual void  OnGUI (){
 					enemycounter = 0;
 					helicounter = 0;
 					
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 					HeliDowned = false;
 					helidestoryscript.isterrainhit = false;
 				}
@@ -1044,7 +1044,7 @@ public virtual void  OnGUI (){
             gun2.SetActiveRecursively(false);
             Invoke("muzzle_stop",0);
 			PauseClicked=true;
-            gsecondbtn = Time.time + 0.1f;
+            pauseClickedUntil = Time.time + 0.1f;
             
         }
     }
@@ -1133,7 +1133,7 @@ if(helidestoryscript.isterrainhit){
                         	isPause = false;
                         	
             	ResumeClicked=true;
-            	gfirstbtn = Time.time + 0.05f;
+            	resumeClickedUntil = Time.time + 0.05f;
 			
 	
                         	Time.timeScale = 1;
@@ -1153,10 +1153,10 @@ if(helidestoryscript.isterrainhit){
 					MouseLock.sensitivityY = 0;
 					
 					PauseMenuClicked=true;
-                  geightbtn = Time.time + 0.01f;
+                  pauseMenuClickedUntil = Time.time + 0.01f;
                   
                   HeliHitCount = 0;
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
                   Time.timeScale = 1;
 				
 						isPause = false;		
@@ -1186,12 +1186,12 @@ if(helidestoryscript.isterrainhit){
 				
 					PauseRestartClicked=true;
 					HeliHitCount = 0;
-                  gninebtn = Time.time + 0.01f;
+                  pauseRestartClickedUntil = Time.time + 0.01f;
                 	gun1.SetActiveRecursively(true);
   
         			gun2.SetActiveRecursively(true);
                   	Time.timeScale = 1;
-					MAX_HEALTH = 1000f;
+					MAX_HEALTH = INITIAL_HEALTH;
 					isSnipper = false;
 				
 					score = 0;
@@ -1264,7 +1264,7 @@ if(helidestoryscript.isterrainhit){
 	   	if(GUI.Button(new Rect((SW - SH*0.237f),SH*0.45f,SH*0.216f,SH*0.216f),texSnipper,guiSkin.customStyles[10])){
 	   		isSnipper = !isSnipper;
 	   		SnipperClicked = true;
-	   		gtenbtn = Time.time + 0.1f;
+	   		snipperClickedUntil = Time.time + 0.1f;
 	   	}
     // When the game is paused or the player is dead, the fire button is neither drawn nor active.
     if(isPause || currentHealth <= 0)
@@ -1779,11 +1779,11 @@ Destroy(armyjeep, 4.5f);
 		enemycounter++;
 	// A rag doll takes the enemy's place at the hit point and is removed after 4 s. The enemy
 	// itself is destroyed without delay, so it cannot be hit twice.
-	GameObject playerObj = (GameObject)Instantiate(LauncherRegdoll, hit.point, hit.transform.rotation);
+	GameObject ragdoll = (GameObject)Instantiate(LauncherRegdoll, hit.point, hit.transform.rotation);
 			bloodEffect = (GameObject)Instantiate(bloodSplash, hit.point, transform.rotation);
 	Destroy(bloodEffect, 1);
 				Destroy(hit.collider.gameObject);
-		 		Destroy(playerObj.gameObject,4);
+		 		Destroy(ragdoll,4);
 	
 }
 
@@ -1796,11 +1796,11 @@ public virtual	void  hitEnemy2 (){
 			score += 10;
 			enemycounter++;
 		
-	GameObject playerObj = (GameObject)Instantiate(Regdoll, hit.point, hit.transform.rotation);
+	GameObject ragdoll = (GameObject)Instantiate(Regdoll, hit.point, hit.transform.rotation);
 		bloodEffect = (GameObject)Instantiate(bloodSplash, hit.point, transform.rotation);
 		Destroy (bloodEffect, 1);
 		Destroy(hit.collider.gameObject, 0.1f);
-		Destroy(playerObj.gameObject,4);
+		Destroy(ragdoll,4);
 }
 
 public virtual 	void  hitEnemy3 (){
@@ -2014,61 +2014,62 @@ public static  void  loadDisplayAd (){
 
 
 /// <summary>
-/// This redraws the Resume button slightly moved and enlarged until Time.time passes gfirstbtn,
-/// then clears the flag. The other ...btnfun methods do the same for their buttons.
+/// This redraws the Resume button slightly moved and enlarged until Time.time passes
+/// resumeClickedUntil, then clears the flag. The other ...btnfun methods do the same for their
+/// buttons.
 /// </summary>
 public virtual	void resumebtnfun(){
 
         GUI.Button(new Rect(SW*0.28f,SH*0.545f,SW*0.12f,SW*0.12f),"",guiSkin.customStyles[7]);  
-        if(Time.time > gfirstbtn)
+        if(Time.time > resumeClickedUntil)
           ResumeClicked = false;
     }
     
 public virtual	void restartbtnfun(){
         GUI.Button(new Rect(SW*0.545f,SH*0.52f,SW*0.12f,SW*0.12f),"",guiSkin.customStyles[6]);  
-        if(Time.time > gfourthbtn)
+        if(Time.time > restartClickedUntil)
           RestartClicked = false;
     }
     
 /// <summary>
 /// Pausing freezes Time.time, so PauseClicked and the larger pressed-look button remain until play
-/// resumes and Time.time passes gsecondbtn.
+/// resumes and Time.time passes pauseClickedUntil.
 /// </summary>
 public virtual	void pausebtnfun(){
         GUI.Button(new Rect((SW-SW*0.985f-0.008f*(SW-SW*0.985f)), SH*0.015f,SH*0.13f, SH*0.13f),"",guiSkin.customStyles[8]);  
-        if(Time.time > gsecondbtn)
+        if(Time.time > pauseClickedUntil)
           PauseClicked = false;
     }
     
 public virtual	void menubtnfun(){
         GUI.Button(new Rect(SW*0.328f,SH*0.52f,SW*0.12f,SW*0.12f),"",guiSkin.customStyles[9]);  
-        if(Time.time > gfifthbtn)
+        if(Time.time > menuClickedUntil)
           MenuClicked = false;
     }
 public virtual	void nextbtnfun(){
         GUI.Button(new Rect(SW*0.575f,SH*0.465f,SH*0.24f,SH*0.24f),"",guiSkin.customStyles[12]);  
-        if(Time.time > gsixbtn)
+        if(Time.time > nextLevelClickedUntil)
           NextLevelClicked = false;
     }
 public virtual void backbtnfun(){
         GUI.Button(new Rect(SW*0.265f,SH*0.465f,SH*0.24f,SH*0.23f),"",guiSkin.customStyles[13]);  
-        if(Time.time > gsevenbtn)
+        if(Time.time > backLevelClickedUntil)
           BackLevelClicked = false;
     }
     
 public virtual	void menupausebtnfun(){
         GUI.Button(new Rect(SW*0.445f,SH*0.545f,SW*0.12f,SW*0.12f),"",guiSkin.customStyles[9]);  
-        if(Time.time > geightbtn)
+        if(Time.time > pauseMenuClickedUntil)
           PauseMenuClicked = false;
     }
 public virtual	void restartpausebtnfun(){
         GUI.Button(new Rect(SW*0.61f,SH*0.545f,SW*0.12f,SW*0.12f),"",guiSkin.customStyles[6]);  
-        if(Time.time > gninebtn)
+        if(Time.time > pauseRestartClickedUntil)
           PauseRestartClicked = false;
     }
 public virtual void texSnipperbtnfun(){
         GUI.Button(new Rect((SW -SH*0.237f -0.005f*(SW -SH*0.237f)),SH*0.445f,SH*0.226f,SH*0.226f),texSnipper,guiSkin.customStyles[10]);  
-        if(Time.time > gtenbtn)
+        if(Time.time > snipperClickedUntil)
           SnipperClicked = false;
     }
 	
