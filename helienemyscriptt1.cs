@@ -14,7 +14,7 @@ public class helienemyscriptt1 : MonoBehaviour {
 	public Transform enmPos1;
 	public Transform enmPos2;
 	public Transform model;
-	private bool build_aa, build_bb, build_cc, build_dd, build_ee, build_ff, build_gg, build_hh, build_ii, build_jj, build_kk, build_ll, build_mm, build_nn, build_oo, build_pp, build_qq;
+	private bool group2Armed, group1Armed, group3Armed, group4Armed, group5Armed, group6Armed, group7Armed, group8Armed, group9Armed, group10Armed, group11Armed, group12Armed, group13Armed, group14Armed, group15Armed, group16Armed, group17Armed;
 
 	/// <summary>
 	/// Some groups scale this range. The comparisons are done in float, so fractional ranges work.
@@ -24,27 +24,26 @@ public class helienemyscriptt1 : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Every group starts armed. Flag names do not follow building numbers: build_bb guards
-	/// buildings1 and build_aa guards buildings2.
+	/// Every group starts armed.
 	/// </summary>
 	void Start () {
-		build_aa = true;
-		build_bb = true;
-		build_cc = true;
-		build_dd = true;
-		build_ee = true;
-		build_ff = true;
-		build_gg = true;
-		build_hh = true;
-		build_ii = true;
-		build_jj = true;
-		build_kk = true;
-		build_ll = true;
-		build_mm = true;
-		build_nn = true;
-		build_oo = true;
-		build_pp = true;
-		build_qq = true;
+		group2Armed = true;
+		group1Armed = true;
+		group3Armed = true;
+		group4Armed = true;
+		group5Armed = true;
+		group6Armed = true;
+		group7Armed = true;
+		group8Armed = true;
+		group9Armed = true;
+		group10Armed = true;
+		group11Armed = true;
+		group12Armed = true;
+		group13Armed = true;
+		group14Armed = true;
+		group15Armed = true;
+		group16Armed = true;
+		group17Armed = true;
 	}
 	
 	/// <summary>
@@ -58,155 +57,155 @@ public class helienemyscriptt1 : MonoBehaviour {
 		EnemyMovetoTarget AIScriptInvoke;
 
 		// Distance is measured from model, not from this object's own position.
-		if(Vector3.Distance(model.position, buildings1.position) <= attackDist && build_bb==true)
+		if(Vector3.Distance(model.position, buildings1.position) <= attackDist && group1Armed)
 		{
-			build_bb = false;
+			group1Armed = false;
 			// The target is written on the prefab before Instantiate, so each clone copies
 			// whatever target was set just before it. That is why the target is reassigned between
 			// the two spawns here. The prefab keeps the last target set.
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings1;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
 			AIScriptInvoke.target = buildings1_1;
-			GameObject instantiatedprefab2 = (GameObject) Instantiate(enemy1, enmPos2.transform.position, enmPos2.transform.rotation);
+			Instantiate(enemy1, enmPos2.transform.position, enmPos2.transform.rotation);
 		}
-		else if(Vector3.Distance(model.position, buildings2.position) <= (attackDist*1.2f) && build_aa==true)
+		else if(Vector3.Distance(model.position, buildings2.position) <= (attackDist*1.2f) && group2Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings2;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_aa = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group2Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings3.position) <= attackDist && build_cc==true)
+		else if(Vector3.Distance(model.position, buildings3.position) <= attackDist && group3Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings3;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_cc = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group3Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings4.position) <= (attackDist/1.01f) && build_dd==true)
+		else if(Vector3.Distance(model.position, buildings4.position) <= (attackDist/1.01f) && group4Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings4;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
 			
 			// The second soldier comes from enemy2 at enmPos2, aimed at the paired building. Its
 			// target is set on enemy2's prefab, so enemy1's target stays as set above.
-			AIScriptInvoke = (EnemyMovetoTarget)enemy2.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy2.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings4_1;
-			GameObject instantiatedprefab2 = (GameObject) Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
-			build_dd = false;
+			Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
+			group4Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings5.position) <= attackDist && build_ee==true)
+		else if(Vector3.Distance(model.position, buildings5.position) <= attackDist && group5Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings5;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
 			
-			AIScriptInvoke = (EnemyMovetoTarget)enemy2.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy2.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings5_1;
-			GameObject instantiatedprefab2 = (GameObject) Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
-			build_ee = false;
+			Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
+			group5Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings6.position) <= attackDist && build_ff==true)
+		else if(Vector3.Distance(model.position, buildings6.position) <= attackDist && group6Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings6;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
 			
-			AIScriptInvoke = (EnemyMovetoTarget)enemy2.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy2.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings6_1;
-			GameObject instantiatedprefab2 = (GameObject) Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
-			build_ff = false;
+			Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
+			group6Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings7.position) <= attackDist && build_gg==true)
+		else if(Vector3.Distance(model.position, buildings7.position) <= attackDist && group7Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings7;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
 			
-			AIScriptInvoke = (EnemyMovetoTarget)enemy2.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy2.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings7_1;
-			GameObject instantiatedprefab2 = (GameObject) Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
-			build_gg = false;
+			Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
+			group7Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings8.position) <= (attackDist*1.5f) && build_hh==true)
+		else if(Vector3.Distance(model.position, buildings8.position) <= (attackDist*1.5f) && group8Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings8;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
 			
-			AIScriptInvoke = (EnemyMovetoTarget)enemy2.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy2.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings8_1;
-			GameObject instantiatedprefab2 = (GameObject) Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
-			build_hh = false;
+			Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
+			group8Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings9.position) <= (attackDist*1.5f) && build_ii==true)
+		else if(Vector3.Distance(model.position, buildings9.position) <= (attackDist*1.5f) && group9Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings9;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_ii = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group9Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings10.position) <= (attackDist*1.4f) && build_jj==true)
+		else if(Vector3.Distance(model.position, buildings10.position) <= (attackDist*1.4f) && group10Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings10;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_jj = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group10Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings11.position) <= (attackDist*1.4f) && build_kk==true)
+		else if(Vector3.Distance(model.position, buildings11.position) <= (attackDist*1.4f) && group11Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings11;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_kk = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group11Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings12.position) <= (attackDist*1.4f) && build_ll==true)
+		else if(Vector3.Distance(model.position, buildings12.position) <= (attackDist*1.4f) && group12Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings12;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_ll = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group12Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings13.position) <= (attackDist) && build_mm==true)
+		else if(Vector3.Distance(model.position, buildings13.position) <= (attackDist) && group13Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings13;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_mm = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group13Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings14.position) <= (attackDist*1.4f) && build_nn==true)
+		else if(Vector3.Distance(model.position, buildings14.position) <= (attackDist*1.4f) && group14Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings14;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_nn = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group14Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings15.position) <= (attackDist*1.4f) && build_oo==true)
+		else if(Vector3.Distance(model.position, buildings15.position) <= (attackDist*1.4f) && group15Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings15;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_oo = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group15Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings16.position) <= (attackDist*1.4f) && build_pp==true)
+		else if(Vector3.Distance(model.position, buildings16.position) <= (attackDist*1.4f) && group16Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings16;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
-			build_pp = false;
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			group16Armed = false;
 		}
-		else if(Vector3.Distance(model.position, buildings17.position) <= (attackDist*1.5f) && build_qq==true)
+		else if(Vector3.Distance(model.position, buildings17.position) <= (attackDist*1.5f) && group17Armed)
 		{
-			AIScriptInvoke = (EnemyMovetoTarget)enemy1.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy1.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings17;
-			GameObject instantiatedprefab = (GameObject) Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
+			Instantiate(enemy1, enmPos1.transform.position, enmPos1.transform.rotation);
 			
-			AIScriptInvoke = (EnemyMovetoTarget)enemy2.GetComponent(typeof(EnemyMovetoTarget));
+			AIScriptInvoke = enemy2.GetComponent<EnemyMovetoTarget>();
 			AIScriptInvoke.target = buildings17_1;
-			GameObject instantiatedprefab2 = (GameObject) Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
-			build_qq = false;
+			Instantiate(enemy2, enmPos2.transform.position, enmPos2.transform.rotation);
+			group17Armed = false;
 		}
 	}
 }
