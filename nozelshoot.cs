@@ -33,7 +33,7 @@ public class nozelshoot : MonoBehaviour {
         float rx = Screen.width / native_width;
         float ry = Screen.height / native_height;
 
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
 
         GUI.Box(a_pos, string.Empty, aim);
     }
